@@ -1,0 +1,7 @@
+namespace MasterActivationKeyCode
+{
+    public enum CAP_CODE : short
+    {
+        CAP_CURVER = 1,
+    }
+}
