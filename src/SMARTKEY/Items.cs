@@ -77,7 +77,7 @@ namespace SMARTKEY
 
 	public enum SK_NET_ERRORS : System.Int16
 	{
-	  ST_OK					=   0,
+	  NET_SK_DONE			=   0,
 	  ST_NONE_KEY			=  -1,
 	  ST_SYNT_ERR			=  -2,
 	  ST_LABEL_FAILED		=  -3,
