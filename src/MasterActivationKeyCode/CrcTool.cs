@@ -106,11 +106,11 @@ namespace MasterActivationKeyCode
 		            nc7F = (byte)(nc7F >> nb06);
 		            n9f = (byte)(CrcResult ^ (UInt16)nData);
 
-		            nc7F = System.Convert.ToByte(nc7F ^ System.Convert.ToByte(n9f << nb06));
+		            nc7F = System.Convert.ToByte(nc7F ^ (byte)(n9f << nb06));
 		            n9f = System.Convert.ToByte(n9f >> nb08);
 		            n9f = System.Convert.ToByte(n9f ^ System.Convert.ToByte(CrcResult >> nb08));
 		            n101 = System.Convert.ToUInt16(8 * nc7F);
-		            nVal = System.Convert.ToByte(nc7F << nb06);
+		            nVal = (byte)(nc7F << nb06);
 		            nc7F = System.Convert.ToByte((nc7F >> 3) ^ n9f);
 		            nc7F = System.Convert.ToByte(nc7F ^ nVal);
 		            nc7F = System.Convert.ToByte(nc7F ^ (byte)(n101));
