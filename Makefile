@@ -12,9 +12,9 @@ build:
 	cp $(TESTS)/libankeylink.so $(EXAMPLE)/
 
 test: build
-	HOME=$$(mktemp -d) MONO_IOMAP=all xvfb-run -a timeout 600 mono $(RUNNER) $(TESTS)/MasterActivationKeyCode.Tests.dll -parallel none -noshadow
+	HOME=$$(mktemp -d) xvfb-run -a timeout 600 mono $(RUNNER) $(TESTS)/MasterActivationKeyCode.Tests.dll -parallel none -noshadow
 
 run: build
-	MONO_IOMAP=all $(if $(DISPLAY),,xvfb-run -a) mono $(EXAMPLE)/Example.exe
+	$(if $(DISPLAY),,xvfb-run -a) mono $(EXAMPLE)/Example.exe
 
 .PHONY: build test run
