@@ -9,7 +9,7 @@ namespace MasterActivationKeyCode
 		/// True only when open and read both succeed and data[nPos] equals nVersion; nPos must be
 		/// below 64, and nVersion above 255 never matches a byte.
 		/// </summary>
-		static private bool ChechKey(int nPos, int nVersion)
+		static private bool CheckKey(int nPos, int nVersion)
 		{
 			try
 			{
@@ -185,7 +185,7 @@ namespace MasterActivationKeyCode
 		{
 			try
 			{
-				if( !ChechKey(nPos,nVersion) && !CheckLicense( cProduct, csKeyRegRegistration, csKeyRegFirstInstall ) )
+				if( !CheckKey(nPos,nVersion) && !CheckLicense( cProduct, csKeyRegRegistration, csKeyRegFirstInstall ) )
 					return false;
         return true;
 			}
