@@ -110,15 +110,14 @@ namespace MasterActivationKeyCode
 				//  Label#password utilizzati dallo sviluppatore d'applicazioni 
 				String strLabel = "<SMARTKEY_LABEL>";
 				String strPsw = "<SKEY_PASSWORD>";
-				String strPsw2 = strPsw;
 
 				//  Inserire i dati letti nel campo Label 
 				for (int x = 0; x < strLabel.Length; x++)
 					key_net.label[x] = (byte)strLabel[x];
 
 				//  Inserire i dati letti nel campo Password 
-				for (int x = 0; x < strPsw2.Length; x++)
-					key_net.password[x] = (byte)strPsw2[x];
+				for (int x = 0; x < strPsw.Length; x++)
+					key_net.password[x] = (byte)strPsw[x];
 
 				key_net.command = SMARTKEY.SK_COMMANDS.LOCATING_MODE;
 		
